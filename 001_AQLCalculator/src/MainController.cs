@@ -42,9 +42,9 @@ namespace AQLCalculator
             String errorText;
             if (!ValidateInput.CheckInspectionLevel(inspectionLevel, out errorText))
                 throw new Exception(errorText);
+            if (!ValidateInput.CheckLotSize(lotSize, out errorText))
+                throw new Exception(errorText);
 
-            // Lot size is not validated here, unlike the calculation methods, so an out-of-range
-            // lot may give an empty letter.
             return SampleSizeLettersTable.GetCodeLetter(inspectionLevel, lotSize);
         }
         public SingleAQLData CalcAQLForTable2A(String inspectionLevel, Int32 lotSize, double aqlValue)
@@ -66,6 +66,8 @@ namespace AQLCalculator
         {
             String errorText;
             if(!ValidateInput.CheckLetterCode(letterCode, out errorText))
+                throw new Exception(errorText);
+            if (!ValidateInput.CheckAQLValue(aqlValue, out errorText))
                 throw new Exception(errorText);
 
             // Table 2A is single sampling, looked up by code letter and AQL.
@@ -90,6 +92,8 @@ namespace AQLCalculator
         {
             String errorText;
             if (!ValidateInput.CheckLetterCode(letterCode, out errorText))
+                throw new Exception(errorText);
+            if (!ValidateInput.CheckAQLValue(aqlValue, out errorText))
                 throw new Exception(errorText);
 
             // Table 3A is double sampling and returns null when the letter's row has no cell for

@@ -21,8 +21,7 @@ namespace AQLCalculator
             Int16[] data = tableData[letterCode];
             if (data != null)
             {
-                // The +1 skips the sample size at index 0; an unlisted AQL gives index -1 and so
-                // reads the sample size as Ac.
+                // The +1 skips the sample size at index 0.
                 Int16 ac = data[index + 1];
                 // Single sampling rejects at one above the acceptance number, e.g. Ac 2 gives Re
                 // 3.
