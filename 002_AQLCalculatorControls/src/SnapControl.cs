@@ -423,6 +423,7 @@ namespace AQL_Calculator.Controls
         {
             var offsetToMove = GetNearElementOffset();
             MoveTo(offsetToMove);
+            RaiseEvent(new RoutedEventArgs(ItemSelectedEvent, SelectedElement));
         }
 
         /// <summary>
@@ -436,15 +437,13 @@ namespace AQL_Calculator.Controls
             var lastControl = _itemsControls[0];
             foreach (var control in _itemsControls)
             {
+                lastControl = control;
                 if (control == SelectedElement)
                 {
                     break;
                 }
-                lastControl = control;
                 offsetY += control.ActualHeight > 0 ? control.ActualHeight : control.Height;
             }
-            // Half height is taken from the item before the selected one, not the selected item;
-            // with equal heights the result is the same.
             return HalfHeight - offsetY - lastControl.ActualHeight / 2;
         }
 
