@@ -16,10 +16,10 @@ namespace AQLCalculator
         public SingleAQLData GetAQLData(String letterCode, double aqlValue)
         {
             int index = SearchIndexOfAQLValue(aqlValue);
-            // An unknown letter makes the indexer throw KeyNotFoundException; the null check only
-            // covers a letter mapped to null.
+            // An unknown letter makes the indexer throw KeyNotFoundException; a letter mapped to
+            // null or an unlisted AQL gives null.
             Int16[] data = tableData[letterCode];
-            if (data != null)
+            if (data != null && index != -1)
             {
                 // The +1 skips the sample size at index 0.
                 Int16 ac = data[index + 1];

@@ -366,7 +366,7 @@ namespace AQL_Calculator.Controls
         {
             var correctionDist = double.MaxValue;
             var nextElemPos = currentPosition;
-            var activeElem = _itemsControls.First();
+            var activeElem = _itemsControls.FirstOrDefault();
 
             // ReSharper disable once AssignNullToNotNullAttribute
             foreach (var control in _itemsControls)
@@ -421,6 +421,17 @@ namespace AQL_Calculator.Controls
 
         private void AjustPosition()
         {
+            if (_itemsControls.Count == 0)
+            {
+                return;
+            }
+            // A changed index reselects through OnSelectedElementIdxChange, which comes back here.
+            var idx = _itemsControls.IndexOf(SelectedElement as Control);
+            if (idx != SelectedElementIdx)
+            {
+                SelectedElementIdx = idx;
+                return;
+            }
             var offsetToMove = GetNearElementOffset();
             MoveTo(offsetToMove);
             RaiseEvent(new RoutedEventArgs(ItemSelectedEvent, SelectedElement));
