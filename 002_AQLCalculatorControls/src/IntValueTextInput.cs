@@ -68,11 +68,11 @@ namespace AQL_Calculator.Controls
                 return;
             }
 
-            var d1 = (IntValueTextInput) d;
-            d1.SetValue(ValueProperty, inputValue);
+            var self = (IntValueTextInput) d;
+            self.SetValue(ValueProperty, inputValue);
             // Text is written after Value so the TextChanged handler parses the same number back
             // and the change stops there.
-            d1.SetValue(TextProperty, inputValue.ToString(CultureInfo.CurrentCulture));
+            self.SetValue(TextProperty, inputValue.ToString(CultureInfo.CurrentCulture));
         }
 
         public int Value

@@ -22,12 +22,12 @@ namespace AQL_Calculator.Controls
         /// Wraps change notifications of one dependency property on one object as an observable;
         /// only changes are pushed, not the current value.
         /// </summary>
-        public static IObservable<T> ToObservable<T>(this (DependencyObject depObj, DependencyProperty d) dep)
+        public static IObservable<T> ToObservable<T>(this (DependencyObject depObj, DependencyProperty depProp) dep)
         {
             return Observable.Create<T>(observer =>
             {
-                var (depObj, d) = dep;
-                var descriptor = DependencyPropertyDescriptor.FromProperty(d, depObj.GetType());
+                var (depObj, depProp) = dep;
+                var descriptor = DependencyPropertyDescriptor.FromProperty(depProp, depObj.GetType());
                 // A value of another type is reported as default(T) rather than failing.
                 EventHandler handler = (s, e) => { observer.OnNext(descriptor.GetValue(depObj) is T result ? result : default(T)); };
                 descriptor.AddValueChanged(depObj, handler);

@@ -373,13 +373,13 @@ namespace AQL_Calculator.Controls
             {
                 // Item centre = running top plus half its height; e.g. top 10 with heights 20 and
                 // 30 gives centres 20 and 45.
-                var utmpElemPos = nextElemPos + control.ActualHeight / 2;
+                var elemCenterPos = nextElemPos + control.ActualHeight / 2;
                 nextElemPos += control.ActualHeight;
 
                 // ReSharper disable once PossibleLossOfFraction
-                if (correctionDist > Math.Abs(utmpElemPos - HalfHeight))
+                if (correctionDist > Math.Abs(elemCenterPos - HalfHeight))
                 {
-                    correctionDist = Math.Abs(utmpElemPos - HalfHeight);
+                    correctionDist = Math.Abs(elemCenterPos - HalfHeight);
                     activeElem = control;
                 }
             }
