@@ -82,7 +82,7 @@ namespace AQL_Calculator.Controls
             get => (int) GetValue(ValueProperty);
         }
 
-        private static readonly string[] PermitedChars = {"0", "1", "2", "3", "4", "5", "6", "7", "8", "9"};
+        private static readonly string[] PermittedChars = {"0", "1", "2", "3", "4", "5", "6", "7", "8", "9"};
 
         /// <summary>
         /// Handlers are attached after base initialisation, and IsEmpty is set once here because
@@ -101,7 +101,7 @@ namespace AQL_Calculator.Controls
         {
             // Input is rejected unless the whole composition text is exactly one digit; pasting or
             // IME text of several characters is blocked, so Value stays non-negative by this path.
-            e.Handled = PermitedChars.All(ch => e.Text != ch);
+            e.Handled = PermittedChars.All(ch => e.Text != ch);
         }
 
         private void OnTextChanged(object sender, TextChangedEventArgs textChangedEventArgs)

@@ -211,7 +211,7 @@ namespace AQL_Calculator.Controls
             // picks the last.
             var trueIdx = (idx < 0) ? 0 : (idx >= _itemsControls.Count) ? _itemsControls.Count - 1 : idx;
             SelectedElement = _itemsControls[trueIdx];
-            AjustPosition();
+            AdjustPosition();
         }
 
         private bool _isInit;
@@ -304,7 +304,7 @@ namespace AQL_Calculator.Controls
             if (selectedIdx - 1 >= 0)
             {
                 SelectedElement = _itemsControls[selectedIdx - 1];
-                AjustPosition();
+                AdjustPosition();
             }
         }
 
@@ -314,7 +314,7 @@ namespace AQL_Calculator.Controls
             if (selectedIdx + 1 < _itemsControls.Count)
             {
                 SelectedElement = _itemsControls[selectedIdx + 1];
-                AjustPosition();
+                AdjustPosition();
             }
         }
 
@@ -322,7 +322,7 @@ namespace AQL_Calculator.Controls
         {
             if (_inDrag)
             {
-                AjustPosition();
+                AdjustPosition();
                 _inDrag = false;
             }
         }
@@ -414,12 +414,12 @@ namespace AQL_Calculator.Controls
         {
             if (_inDrag)
             {
-                AjustPosition();
+                AdjustPosition();
                 _inDrag = false;
             }
         }
 
-        private void AjustPosition()
+        private void AdjustPosition()
         {
             if (_itemsControls.Count == 0)
             {
