@@ -38,8 +38,7 @@ namespace AQLCalculator
             _cells = new List<DoubleCellValue>();
             for (int i = 0; i < cellValuesCodes.Length; i++)
             {
-                DoubleCellValue newCell = new DoubleCellValue(AQLValues[i], cellValuesCodes[i]);
-                _cells.Add(newCell);
+                _cells.Add(new DoubleCellValue(AQLValues[i], cellValuesCodes[i]));
             }
         }
 

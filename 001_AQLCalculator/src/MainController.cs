@@ -71,8 +71,7 @@ namespace AQLCalculator
                 throw new Exception(errorText);
 
             // Table 2A is single sampling, looked up by code letter and AQL.
-            SingleAQLData data = _sspTable_normal.GetAQLData(letterCode, aqlValue);
-            return data;
+            return _sspTable_normal.GetAQLData(letterCode, aqlValue);
         }
 
         public DoubleAQLData CalcAQLForTable3A(String inspectionLevel, Int32 lotSize, double aqlValue)
@@ -98,8 +97,7 @@ namespace AQLCalculator
 
             // Table 3A is double sampling and returns null when the letter's row has no cell for
             // this AQL.
-            DoubleAQLData doubleData = _dspTable_normal.GetAQLData(letterCode, aqlValue);
-            return doubleData;
+            return _dspTable_normal.GetAQLData(letterCode, aqlValue);
         }
         #endregion
     }

@@ -106,12 +106,11 @@ namespace AQL_Calculator.Controls
 
         private void OnTextChanged(object sender, TextChangedEventArgs textChangedEventArgs)
         {
-            var text = Text;
             // Rewriting Text resets the caret, so its index is saved first and restored right
             // after.
             var caretIdx = CaretIndex;
 
-            SetValue(TextProperty, text);
+            SetValue(TextProperty, Text);
 
             CaretIndex = caretIdx;
 

@@ -432,8 +432,7 @@ namespace AQL_Calculator.Controls
                 SelectedElementIdx = idx;
                 return;
             }
-            var offsetToMove = GetNearElementOffset();
-            MoveTo(offsetToMove);
+            MoveTo(GetNearElementOffset());
             RaiseEvent(new RoutedEventArgs(ItemSelectedEvent, SelectedElement));
         }
 
@@ -479,8 +478,7 @@ namespace AQL_Calculator.Controls
 
         private void SetPosition()
         {
-            var position = GetNearElementOffset();
-            Canvas.SetTop(Presenter, position);
+            Canvas.SetTop(Presenter, GetNearElementOffset());
         }
     }
 }
